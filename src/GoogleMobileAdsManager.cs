@@ -121,7 +121,7 @@ public class GoogleMobileAdsManager : MonoBehaviour {
 	#region BannerEvents
 	public void HandleAdLoaded(object sender, EventArgs args)
     {
-
+        this.isBannerShown = true;
     }
 
     /// <summary>

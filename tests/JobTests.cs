@@ -59,11 +59,11 @@ public class JobTests
     }
 
     [Fact]
-    public void BannerShowsHidesAndIsMadeAnewAfterDestroyOrAFailedLoad()
+    public void BannerShownTwiceIsOneBannerAndIsMadeAnewAfterDestroyOrAFailedLoad()
     {
         Host.Build();
-        Assert.Equal(new[] { "banner at Bottom loaded", "banner at Bottom shown", "banner at Bottom hidden" },
-            Press("GoogleMobileAdsManager.ShowBanner", "GoogleMobileAdsManager.HideBanner"));
+        Assert.Equal(new[] { "banner at Bottom loaded", "banner at Bottom shown", "banner at Bottom shown", "banner at Bottom hidden" },
+            Press("GoogleMobileAdsManager.ShowBanner", "GoogleMobileAdsManager.ShowBanner", "GoogleMobileAdsManager.HideBanner"));
         Assert.Equal(new[] { "banner at Bottom destroyed", "banner at Bottom loaded", "banner at Bottom shown" },
             Press("GoogleMobileAdsManager.DestroyBanner", "GoogleMobileAdsManager.ShowBanner"));
 
