@@ -100,6 +100,7 @@ public static class Host
         }
         catch (Exception e)
         {
+            GUI.touch = null; // the touch ends with its frame
             Console.WriteLine(e.GetBaseException().Message);
         }
     }

@@ -32,6 +32,7 @@ public class AdManager : MonoBehaviour
         DontDestroyOnLoad(gameObject);
         
         interstitialAd = new InterstitialAd(InterstitialAdId);
+        interstitialAd.OnAdClosed += Interstitial_onAdClosed;
         request = new AdRequest.Builder().Build();
         interstitialAd.LoadAd(request);
     }
@@ -46,7 +47,9 @@ public class AdManager : MonoBehaviour
             InterstitialLoaded = true;
             interstitialAd.Show();
             print("Interstitial Loaded and Showed");
+            // An interstitial is single-use, so the next ad loads into a new one.
             request = new AdRequest.Builder().Build();
+            interstitialAd = new InterstitialAd(InterstitialAdId);
             interstitialAd.LoadAd(request);
             
         }

@@ -57,6 +57,7 @@ public class GoogleMobileAdsManager : MonoBehaviour {
             if (this != GoogleAdsManager_instance)
             {
 				Destroy(this.gameObject);
+				return;
 			}
 		}
 
@@ -83,7 +84,7 @@ public class GoogleMobileAdsManager : MonoBehaviour {
         // Handlers are attached before LoadAd so that no load result is missed.
         this.bannerView.OnAdLoaded += this.HandleAdLoaded;
         this.bannerView.OnAdFailedToLoad += this.HandleAdFailedToLoad;
-        this.bannerView.OnAdLoaded += this.HandleAdOpened;
+        this.bannerView.OnAdOpening += this.HandleAdOpened;
         this.bannerView.OnAdClosed += this.HandleAdClosed;
         this.bannerView.OnAdLeavingApplication += this.HandleAdLeftApplication;
         // Load the banner with the request.
@@ -125,10 +126,11 @@ public class GoogleMobileAdsManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each failed load requests a fresh banner view right away.
+    /// Each failed load destroys its view and requests a fresh banner view right away.
     /// </summary>
     public void HandleAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
+       bannerView.Destroy();
        RequestBanner();
     }
 

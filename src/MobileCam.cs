@@ -14,7 +14,7 @@ public class MobileCam : MonoBehaviour {
     public bool frontFacing;
 
     private int _CaptureCounter = 0;
-    private string _SavePath = "C:/WebcamSnaps/";
+    private string _SavePath => Application.persistentDataPath + "/";
 
     // Use this for initialization
     void Start () {
@@ -77,6 +77,10 @@ public class MobileCam : MonoBehaviour {
     }
     void TakeSnapshot()
     {
+        if (!camAvailable)
+        {
+            return;
+        }
         Texture2D snap = new Texture2D(cameraTexture.width, cameraTexture.height);
         snap.SetPixels(cameraTexture.GetPixels());
         snap.Apply();
@@ -85,5 +89,6 @@ public class MobileCam : MonoBehaviour {
         // from earlier runs are overwritten.
         System.IO.File.WriteAllBytes(_SavePath + _CaptureCounter.ToString() + ".png", snap.EncodeToPNG());
         ++_CaptureCounter;
+        Destroy(snap);
     }
 }

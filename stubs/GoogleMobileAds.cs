@@ -28,19 +28,21 @@ namespace GoogleMobileAds.Api
         // The interstitial on screen, until the viewer closes it.
         public static InterstitialAd showing;
 
-        bool loaded;
+        bool loaded, used;
 
         public event EventHandler<EventArgs> OnAdClosed;
 
         public InterstitialAd(string adUnitId) { }
 
-        public void LoadAd(AdRequest request) => loaded = true;
+        // An interstitial is single-use: once shown, it loads no other ad.
+        public void LoadAd(AdRequest request) => loaded = !used;
 
         public bool IsLoaded() => loaded;
 
         public void Show()
         {
             loaded = false;
+            used = true;
             showing = this;
             Console.WriteLine("interstitial ad on screen");
         }
@@ -58,7 +60,7 @@ namespace GoogleMobileAds.Api
     {
         readonly AdPosition position;
 
-        public event EventHandler<EventArgs> OnAdLoaded, OnAdClosed, OnAdLeavingApplication;
+        public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) { this.position = position; }

@@ -152,6 +152,9 @@ namespace UnityEngine
     {
         public static event Action quitting;
 
+        // The app's own data folder, which the engine makes: "data" under the working folder here.
+        public static string persistentDataPath => Directory.CreateDirectory("data").FullName;
+
         public static void OpenURL(string url) => Console.WriteLine("page opened: " + url);
 
         public static void Quit()
@@ -171,7 +174,7 @@ namespace UnityEngine
                 && t.y >= position.y && t.y < position.y + position.height;
     }
 
-    public class Texture
+    public class Texture : Object
     {
         public int width, height;
     }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -42,7 +43,8 @@ public class JobTests
         Assert.Equal(new[] { "interstitial ad closed", "interstitial is closed" }, Press("close"));
         Assert.False(AdManager.Instance.InterstitialLoaded);
         Assert.True(AdManager.Instance.IntersititialClosed);
-        Assert.Contains("interstitial ad on screen", Press("pagetopage.MENU_MORE"));
+        Assert.Equal(new[] { "scene 1 loaded", "interstitial ad on screen", "Interstitial Loaded and Showed" }, Press("pagetopage.MENU_MORE"));
+        Assert.Equal(new[] { "interstitial ad closed", "interstitial is closed" }, Press("close"));
     }
 
     [Fact]
@@ -56,6 +58,13 @@ public class JobTests
         Assert.Same(banners, GoogleMobileAdsManager.Instance);
         Assert.Single(Object.FindObjectsOfType(typeof(AdManager)));
         Assert.Single(Object.FindObjectsOfType(typeof(GoogleMobileAdsManager)));
+
+        // A copy set to show its banner on start makes none.
+        var copy = new GameObject("copy").AddComponent<GoogleMobileAdsManager>();
+        typeof(GoogleMobileAdsManager).GetField("ShowBannerAdOnStart", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(copy, true);
+        output.GetStringBuilder().Clear();
+        copy.gameObject.SendMessage("Awake");
+        Assert.Empty(output.ToString());
     }
 
     [Fact]
@@ -69,7 +78,7 @@ public class JobTests
 
         output.GetStringBuilder().Clear();
         Find<GoogleMobileAdsManager>().HandleAdFailedToLoad(null, null);
-        Assert.Equal("banner at Bottom loaded", output.ToString().Trim());
+        Assert.Equal("banner at Bottom destroyed\nbanner at Bottom loaded", output.ToString().Trim());
     }
 
     [Fact]
@@ -139,12 +148,12 @@ public class JobTests
     [Fact]
     public void ClickSavesNumberedSnapshotsAtTheCamerasSize()
     {
-        foreach (var old in Directory.CreateDirectory("C:/WebcamSnaps").GetFiles()) old.Delete();
+        foreach (var old in new DirectoryInfo(Application.persistentDataPath).GetFiles()) old.Delete();
         Host.Build();
         Press("tap 30 80", "tap 59 99");
-        foreach (var file in new[] { "C:/WebcamSnaps/0.png", "C:/WebcamSnaps/1.png" })
+        foreach (var file in new[] { "0.png", "1.png" })
         {
-            var png = File.ReadAllBytes(file);
+            var png = File.ReadAllBytes(Path.Combine(Application.persistentDataPath, file));
             Assert.Equal(new byte[] { 0, 0, 5, 0, 0, 0, 2, 208 }, png[16..24]); // 1280 x 720
         }
     }
