@@ -59,7 +59,7 @@ public class MobileCam : MonoBehaviour {
         }
 
         // The feed's own aspect is used, e.g. 1280x720 gives 1.78.
-        float ratio = (float)cameraTexture.width / (float)cameraTexture.height;
+        float ratio = (float)cameraTexture.width / cameraTexture.height;
         fit.aspectRatio = ratio;
 
         // Flip vertically when the device delivers mirrored frames.
